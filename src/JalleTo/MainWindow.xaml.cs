@@ -1,0 +1,605 @@
+using System;
+using System.Windows;
+using JalleTo.ServicioVelneMex;
+using System.Drawing.Printing;
+using System.Drawing;
+using System.Collections.ObjectModel;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using System.Xml.Linq;
+using System.Linq;
+using System.Collections.Generic;
+using System.Windows.Input;
+
+namespace JalleTo
+{
+    public partial class MainWindow : Window
+    {
+        private Usuario user;
+        private String recarga;
+        private ObservableCollection<int> montos;
+        public MainWindow(Usuario u, String r)
+        {
+            InitializeComponent();
+            montos = new ObservableCollection<int>();
+            
+            this.user = u;
+            this.recarga = r;
+            this.cantidad.ItemsSource = montos;
+
+            this.compania.SelectedIndex = 0;
+            montos.Clear();
+            checarCompania();
+            this.cantidad.SelectedIndex = 0;           
+
+            Reportar_Pago_Load();
+
+            this.saldo.Text= Checar_Saldo();
+
+            DispatcherTimer dt = new DispatcherTimer();
+            dt= new DispatcherTimer();
+            dt.Tick +=new EventHandler(itsTime);
+            dt.Interval= new TimeSpan(0,1,0);     
+            dt.Start();         
+        }
+
+        #region
+
+        private void Reportar_Pago_Load()
+        {
+            
+        }
+
+        private void btnReportar_Pago_Click(object sender, EventArgs e)
+        {
+        }
+
+        public void itsTime(object sender, EventArgs e)
+        {
+            try
+            {
+                this.saldo.Text = Checar_Saldo();               
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("" + ex, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+            }
+        }
+
+        private String Checar_Saldo()
+        {
+            String resultado = "";
+            try
+            {
+                ApplicationServicesPortTypeClient client = new ApplicationServicesPortTypeClient();
+                string cadena = "<Recarga>" + user.username + user.pass + "</Recarga>";
+                string res = client.SaldoRecargaM(cadena);
+                var responseToList = xmlToLista(res);
+
+                resultado = String.Format("{0:#,###0}", responseToList[0].ToString());
+                resultado = "Saldo: $" + resultado;
+            }
+            catch
+            {
+                MessageBox.Show("Error de conexión!", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+            }
+            return resultado;
+        }
+
+        public List<String> xmlToLista(string resultado)
+        {
+            var xDoc = XDocument.Parse(resultado);
+            List<string> response = new List<string>();
+
+            response = (from element in xDoc.Root.Elements()
+                        select element.Value).ToList();
+
+            return response;
+        }
+
+        public Array xmlToArray(string resultado)
+        {
+
+            Array theArray = XDocument.Parse(resultado).Root.Elements("Resultado").Elements("Folio").Select(x => (String)x).ToArray();
+            if (theArray.Length == 0)
+            {
+                theArray = XDocument.Parse(resultado).Root.Elements("Resultado").Elements("Error").Select(x => (String)x).ToArray();
+            }
+            return theArray;
+
+        }
+
+        #endregion
+
+        #region
+
+        private void compania_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            montos.Clear();
+            checarCompania();
+            this.cantidad.SelectedIndex = 0; 
+        }
+
+        private void ver_ventas()
+        {
+            string resultado = "";
+
+            try
+            {
+                ApplicationServicesPortTypeClient client = new ApplicationServicesPortTypeClient();
+                string cadena = "<Recarga>" + user.username + user.pass + "</Recarga>";
+                resultado = client.Ventas(cadena);
+
+                if (resultado != null)
+                {
+                    if (resultado.Contains("Error") || resultado.Contains("error"))
+                    {
+                        MessageBox.Show("" + resultado, "Error");
+                    }
+                    else
+                    {
+                        int numVentas = 0;
+                        string cadenaVentasInd = "||";
+
+                        for (int i = 0; i < resultado.Length; i++)
+                        {
+                            if (resultado.Length - i < cadenaVentasInd.Length)
+                            {
+                                break;
+                            }
+                            else if (resultado.Substring(i, 2).Equals("||"))
+                            {
+                                numVentas++;
+                            }
+                        }
+
+                        numVentas = numVentas / 2;
+
+                        string[] Folios_Pago = new string[numVentas];
+                        string[] fecha = new string[numVentas];
+                        string[] monto = new string[numVentas];
+
+                        String extra = null;
+                        int extra2 = 0;
+                        int extra4 = 0;
+                        
+
+                        for (int i = 0; i < numVentas; i++)
+                        {
+                            if (resultado.IndexOf("|")== -1)
+                            {                                
+                                break;
+                            }
+                            else
+                            {
+                                int ultimo = 0;
+                                if (i == 0)
+                                {                                    
+                                    fecha[i] = resultado.Substring(0, resultado.IndexOf("|"));
+                                    ultimo = resultado.IndexOf("||") - (resultado.IndexOf("|") + 1);//número de caracteres del monto
+                                    monto[i] = resultado.Substring(resultado.IndexOf("|") + 1, ultimo);
+                                    extra2 = resultado.IndexOf("||") + 2;
+                                    extra4 = resultado.IndexOf("||", extra2);
+                                    ultimo = extra4 - extra2;
+                                    Folios_Pago[i] = resultado.Substring(extra2, ultimo);
+                                    extra = resultado.Substring(extra4 + 2);                                    
+                                }
+                                else if (i > 0)
+                                {                                                                      
+                                    fecha[i] = extra.Substring(0, resultado.IndexOf("|"));
+                                    ultimo = resultado.IndexOf("||") - (resultado.IndexOf("|") + 1);//número de caracteres del monto
+                                    monto[i] = extra.Substring(resultado.IndexOf("|") + 1, ultimo);
+                                    extra2 = extra.IndexOf("||") + 2;
+                                    extra4 = extra.IndexOf("||", extra2);
+                                    ultimo = extra4 - extra2;
+                                    Folios_Pago[i] = extra.Substring(extra2, ultimo);
+                                    
+                                    if (i < numVentas - 1)
+                                    {
+                                        extra = extra.Substring(extra4 + 2);                                        
+                                    }                                    
+                                }
+                            }
+                        }
+
+                        int contador = 0;
+                        string Res = "";
+
+                        
+                        for (int i = 0; i < numVentas; i++)
+                        {
+                            contador = i+1;
+                            TextBlock control = new TextBlock();
+                            String nombre = "Venta" + contador;
+                            control = (TextBlock)this.FindName(nombre.ToString());
+                            Res = "\t\tVenta #" + contador + "\n\tFecha:" + fecha[i] + "\n\tFolio:" + Folios_Pago[i] + "\n\tMonto:" + monto[i];
+                            control.Text = Res;
+                        } 
+                    }                   
+                }
+            }
+            catch
+            {
+                MessageBox.Show("Error de conexión!", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+            }
+
+
+        }
+
+        private void checarCompania()
+        {
+            imprimir.IsChecked = Properties.Settings.Default.Imprimir;
+            switch (compania.SelectedIndex)
+            {
+                case 0:
+                    montos.Add(10);
+                    montos.Add(20);
+                    montos.Add(30);
+                    montos.Add(50);
+                    montos.Add(60);
+                    montos.Add(100);
+                    montos.Add(120);
+                    montos.Add(150);
+                    montos.Add(200);
+                    montos.Add(300);
+                    montos.Add(500);
+                    break;
+                case 1:
+                    montos.Add(50);
+                    montos.Add(100);
+                    montos.Add(150);
+                    montos.Add(200);
+                    montos.Add(300);
+                    montos.Add(500);
+                    break;
+                case 2:
+                    montos.Add(30);
+                    montos.Add(50);
+                    montos.Add(100);
+                    montos.Add(200);
+                    montos.Add(500);
+                    break;
+                case 3:
+                    montos.Add(50);
+                    montos.Add(100);
+                    montos.Add(150);
+                    montos.Add(200);
+                    montos.Add(300);
+                    montos.Add(500);
+                    montos.Add(750);
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        private void validacionTelefono(object sender, TextCompositionEventArgs e)
+        {
+            if (Char.IsControl(e.Text, e.Text.Length - 1) || Char.IsDigit(e.Text, e.Text.Length - 1) || e.Text.ToArray()[e.Text.Length - 1]=='.')
+            {
+               
+            }
+            else
+            {
+                e.Handled = true;
+               
+            }
+
+            if (e.Text.ToArray()[e.Text.Length - 1] == '.' && (sender as TextBox).Text.IndexOf('.') > -1)
+            {
+                e.Handled = true;
+            }
+        }        
+
+        private void btnVer_Venta_Click(object sender, RoutedEventArgs e)
+        {
+            ver_venta_individual();
+        }
+
+        private void ver_venta_individual()
+        {
+            string Fecha = "";
+            if (FechaVenta.SelectedDate == null)
+            {
+                MessageBox.Show("Seleccione una fecha por favor", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+            }
+            else
+            {
+                Fecha= FechaVenta.SelectedDate.Value.ToString("yyyy'-'MM'-'dd");
+                string resultado = "";
+
+                try
+                {
+                    ApplicationServicesPortTypeClient client = new ApplicationServicesPortTypeClient();
+                    string cadena = "<Recarga>" + user.username + user.pass + "<Fecha>"+Fecha+"</Fecha></Recarga>";
+                    resultado = client.Ventas(cadena);
+
+                    if (resultado != null)
+                    {
+                        if (resultado.Contains("Error") || resultado.Contains("error"))
+                        {
+                            MessageBox.Show("" + resultado, "Error");
+                        }
+                        else
+                        {
+                            int numVentas = 0;
+                            string cadenaVentasInd = "||";
+
+                            for (int i = 0; i < resultado.Length; i++)
+                            {
+                                if (resultado.Length - i < cadenaVentasInd.Length)
+                                {
+                                    break;
+                                }
+                                else if (resultado.Substring(i, 2).Equals("||"))
+                                {
+                                    numVentas++;
+                                }
+                            }
+
+                            numVentas--;
+
+                            string[] Folios_Pago = new string[numVentas];
+                            string[] companias= new string[numVentas];
+                            string[] fecha = new string[numVentas];
+                            string[] monto = new string[numVentas];
+                            string[] telefonos = new string[numVentas];
+
+                            String extra = null;
+                            String extra2 = null;
+                            int extra3_1 = 0;
+                            int extra3_2 = 0;
+                            int extra3_3 = 0;
+                            int extra3_4 = 0;
+                            int extra4 = 0;                            
+                            int extra7 = 0;
+                            
+
+                            for (int i = 0; i < numVentas; i++)
+                            {
+
+                                if (resultado.IndexOf("|") == -1)
+                                {
+                                    break;
+                                }
+                                else
+                                {
+                                    int ultimo = 0;
+                                    if (i == 0)
+                                    {
+                                        extra3_1 = resultado.IndexOf("|") + 1;
+                                        extra3_2 = resultado.IndexOf("|",extra3_1) + 1;
+                                        extra3_3 = resultado.IndexOf("|",extra3_2) + 1;
+                                        extra3_4 = resultado.IndexOf("|",extra3_3) + 1;
+                                        extra4 = resultado.IndexOf("||");
+                                        fecha[i] = resultado.Substring(0, resultado.IndexOf("|"));
+                                        ultimo = extra3_2 - extra3_1;
+                                        monto[i] = resultado.Substring(extra3_1, ultimo-1);
+                                        telefonos[i]= resultado.Substring(extra3_2, extra3_3-extra3_2-1);
+                                        companias[i]= resultado.Substring(extra3_3, extra3_4 - extra3_3-1);
+                                        Folios_Pago[i] = resultado.Substring(extra3_4, extra4 - extra3_4);
+                                        extra = resultado.Substring(extra4 + 2);
+
+                                    }
+                                    else if (i > 0)
+                                    {
+                                         extra3_1 = extra.IndexOf("|") + 1;
+                                        extra3_2 = extra.IndexOf("|",extra3_1) + 1;
+                                        extra3_3 = extra.IndexOf("|",extra3_2) + 1;
+                                        extra3_4 = extra.IndexOf("|",extra3_3) + 1;
+                                        extra4 = extra.IndexOf("||");
+
+                                        fecha[i] = extra.Substring(0, resultado.IndexOf("|"));
+                                        ultimo = extra3_2 - extra3_1;
+                                        monto[i] = extra.Substring(extra3_1, ultimo-1);
+                                        telefonos[i]= extra.Substring(extra3_2, extra3_3-extra3_2-1);
+                                        companias[i]= extra.Substring(extra3_3, extra3_4 - extra3_3-1);
+                                        Folios_Pago[i] = extra.Substring(extra3_4, extra4 - extra3_4);                                       
+
+                                        if (i < numVentas - 1)
+                                        {
+                                            extra = extra.Substring(extra4 + 2);
+                                            
+                                        }
+
+                                        if (i==numVentas-1)
+                                        {
+                                            extra7 = 0;
+                                            extra2 = extra.Substring(extra4+2);
+                                            extra7 = extra2.IndexOf("||");
+                                            extra2 = extra2.Substring(0, extra7);
+                                            extra2 = extra2.Substring(6);
+                                        }
+                                    }
+                                }
+                            }
+
+                            int contador = 0;
+                            string Res = "";
+
+                            Venta1.Text = "";
+
+                            for (int i = 0; i < numVentas; i++)
+                            {
+                                contador = i + 1;
+                                TextBlock control = new TextBlock();
+                                if (i == 0)
+                                {
+                                    Res = "\t\tVenta #" + contador + "\n\tFecha:" + fecha[i] + "\n\tFolio:" + Folios_Pago[i] + "\n\tMonto:" + monto[i]+"\n\tTeléfono:"+telefonos[i]+"\n\tCompañia:"+companias[i];
+                                }
+                                else
+                                {
+                                    Res = "\n\n\t\tVenta #" + contador + "\n\tFecha:" + fecha[i] + "\n\tFolio:" + Folios_Pago[i] + "\n\tMonto:" + monto[i] + "\n\tTeléfono:" + telefonos[i] + "\n\tCompañia:" + companias[i];
+                                }                                
+                                Venta1.Text += Res;
+                            }
+
+                            Venta1.Text += "\n\n\t" + extra2;
+                        }
+                    }
+                }
+                catch
+                {
+                    MessageBox.Show("Error de conexión!", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                }
+            }
+        }
+
+        private void btnRecargar_Click(object sender, RoutedEventArgs e)
+        {
+            if (telefono.ToString() == "" || telefono.Text == "")
+            {
+                MessageBox.Show("Verifique el numero telefonico", "Error");
+            }
+            else if (telefono.ToString() != telefono2.ToString())
+            {
+                MessageBox.Show("Verifique el numero telefonico", "Error");
+            }
+            else if (cantidad.ToString() == "" || cantidad.Text == "")
+            {
+                MessageBox.Show("Seleccione un monto de recarga", "Error");
+            }
+            else if (compania.ToString() == "" || compania.Text == "")
+            {
+                MessageBox.Show("Seleccione una Compañia", "Error");
+            }
+            else
+            {
+                Properties.Settings.Default.Imprimir = imprimir.IsChecked == true;
+                Properties.Settings.Default.Save();
+
+                String cadena = "<Recarga>" + user.username + user.pass + "<Telefono>" + telefono.Text + "</Telefono><Carrier>" + compania.Text + "</Carrier><Monto>" + cantidad.Text + "</Monto><Ref>1</Ref></Recarga>";
+
+                String resultado = "";
+                try
+                {
+                    ApplicationServicesPortTypeClient client = new ApplicationServicesPortTypeClient();
+                    resultado = client.RecargaEWSandroid(cadena);
+                }
+                catch
+                {
+                    MessageBox.Show("Error de conexión!", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    return;
+                }
+                MessageBox.Show("" + resultado, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                Array folio = xmlToArray(resultado);
+
+                String noFolio = folio.GetValue(0).ToString();
+
+                try
+                {
+                    int number = Convert.ToInt32(noFolio);
+                    MessageBox.Show(" \nRecarga realizada con exito \nFolio:" + noFolio + "\n Telefono: " + telefono.Text + "\n Monto: " + cantidad.Text, "Recarga Exitosa", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    noFolio = folio.GetValue(0).ToString();
+                    if (imprimir.IsChecked == true)
+                        PrintTicket(noFolio);
+                    clear_Recarga();
+                }
+
+                catch (FormatException)
+                {
+                    MessageBox.Show("" + folio.GetValue(0).ToString(), "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                }
+
+            }
+        }
+
+        private void clear_Recarga()
+        {
+            telefono.Text = "";
+            telefono2.Text = "";
+            cantidad.SelectedIndex = 0;
+        }
+
+        private String GetDefaultPrinter()
+        {
+            PrinterSettings settings = new PrinterSettings();
+            foreach (string printer in PrinterSettings.InstalledPrinters)
+            {
+                settings.PrinterName = printer;
+                if (settings.IsDefaultPrinter)
+                    return printer;
+            }
+            return string.Empty;
+        }
+
+        private void PrintTicket(string Folio)
+        {
+            string s = " \nFecha: " + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString() + "\nFolio: " + Folio + "\nTeléfono: " + telefono.Text + "\nMonto: " + cantidad.Text+"\n*Estimado cliente en caso de presentarse \n algun problema, favor de comunicarse \n al *264 desde su Telcel o al 01800-555-0100";
+            PrintDocument p = new PrintDocument();
+            var format = new StringFormat();
+            format.LineAlignment = StringAlignment.Center;
+            format.Alignment = StringAlignment.Center;
+            var paperSize = new PaperSize("Custom", 100, 200);
+            p.DefaultPageSettings.PaperSize = paperSize;
+
+            p.PrintPage += delegate(object sender1, PrintPageEventArgs e1) { e1.Graphics.DrawString(s, new Font("Segoe UI", 12), new SolidBrush(Color.Black), new RectangleF(0, 0, p.DefaultPageSettings.PrintableArea.Width, p.DefaultPageSettings.PrintableArea.Height), format); };
+            try
+            {
+                p.PrinterSettings.PrinterName = GetDefaultPrinter();
+                {
+                    p.Print();
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new Exception("Ocurrio un error al imprimir", ex);
+            }
+
+        }
+        #endregion
+
+        private void btnCerrar_Click(object sender, RoutedEventArgs e)
+        {
+            login log = new login();
+            log.Show();
+            Close();          
+            
+        }
+
+        private void btnMinimizar_Click(object sender, RoutedEventArgs e)
+        {
+            WindowState = WindowState.Minimized;
+        }
+
+        private void Drag(object sender, MouseButtonEventArgs e)
+        {
+            DragMove();
+        }
+
+        private void Grid_GotMouseCapture(object sender, MouseEventArgs e)
+        {
+            MessageBox.Show("Verifique el numero telefonico", "Error");
+        }
+
+        private void cantidad_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+
+        }
+
+        
+
+
+    }
+
+    public class Combybox<T>
+    {
+        public string DisplayMember = "";
+        public T ValueMember = default(T);
+
+        public override string ToString()
+        {
+            return this.DisplayMember;
+        }
+    }
+
+    public class ComboboxItem<T>
+    {
+        public string DisplayMember = string.Empty;
+        public T ValueMember = default(T);
+        public override string ToString()
+        {
+            return this.DisplayMember;
+        }
+    }
+}
