@@ -21,4 +21,24 @@ namespace JalleTo.ServicioVelneMex {
         [return: System.ServiceModel.MessageParameterAttribute(Name="resultado")]
         string RecargaEWSandroid(string cadena);
     }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class ApplicationServicesPortTypeClient : System.ServiceModel.ClientBase<JalleTo.ServicioVelneMex.ApplicationServicesPortType>, JalleTo.ServicioVelneMex.ApplicationServicesPortType {
+        
+        public ApplicationServicesPortTypeClient() {
+        }
+        
+        public string SaldoRecargaM(string cadena) {
+            return base.Channel.SaldoRecargaM(cadena);
+        }
+        
+        public string Ventas(string cadena) {
+            return base.Channel.Ventas(cadena);
+        }
+        
+        public string RecargaEWSandroid(string cadena) {
+            return base.Channel.RecargaEWSandroid(cadena);
+        }
+    }
 }
