@@ -186,9 +186,9 @@ namespace JalleTo
                                 }
                                 else if (i > 0)
                                 {                                                                      
-                                    fecha[i] = extra.Substring(0, resultado.IndexOf("|"));
-                                    ultimo = resultado.IndexOf("||") - (resultado.IndexOf("|") + 1);//número de caracteres del monto
-                                    monto[i] = extra.Substring(resultado.IndexOf("|") + 1, ultimo);
+                                    fecha[i] = extra.Substring(0, extra.IndexOf("|"));
+                                    ultimo = extra.IndexOf("||") - (extra.IndexOf("|") + 1);//número de caracteres del monto
+                                    monto[i] = extra.Substring(extra.IndexOf("|") + 1, ultimo);
                                     extra2 = extra.IndexOf("||") + 2;
                                     extra4 = extra.IndexOf("||", extra2);
                                     ultimo = extra4 - extra2;
@@ -380,6 +380,8 @@ namespace JalleTo
                                         Folios_Pago[i] = resultado.Substring(extra3_4, extra4 - extra3_4);
                                         extra = resultado.Substring(extra4 + 2);
 
+                                        if (i == numVentas - 1)
+                                            extra2 = extra.Substring(0, extra.IndexOf("||")).Substring(6);
                                     }
                                     else if (i > 0)
                                     {
@@ -389,7 +391,7 @@ namespace JalleTo
                                         extra3_4 = extra.IndexOf("|",extra3_3) + 1;
                                         extra4 = extra.IndexOf("||");
 
-                                        fecha[i] = extra.Substring(0, resultado.IndexOf("|"));
+                                        fecha[i] = extra.Substring(0, extra.IndexOf("|"));
                                         ultimo = extra3_2 - extra3_1;
                                         monto[i] = extra.Substring(extra3_1, ultimo-1);
                                         telefonos[i]= extra.Substring(extra3_2, extra3_3-extra3_2-1);
@@ -482,12 +484,12 @@ namespace JalleTo
                     return;
                 }
                 MessageBox.Show("" + resultado, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
-                Array folio = xmlToArray(resultado);
-
-                String noFolio = folio.GetValue(0).ToString();
+                Array folio = null;
 
                 try
                 {
+                    folio = xmlToArray(resultado);
+                    String noFolio = folio.GetValue(0).ToString();
                     int number = Convert.ToInt32(noFolio);
                     MessageBox.Show(" \nRecarga realizada con exito \nFolio:" + noFolio + "\n Telefono: " + telefono.Text + "\n Monto: " + cantidad.Text, "Recarga Exitosa", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     noFolio = folio.GetValue(0).ToString();
@@ -499,6 +501,11 @@ namespace JalleTo
                 catch (FormatException)
                 {
                     MessageBox.Show("" + folio.GetValue(0).ToString(), "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                }
+
+                catch (Exception)//respuesta que no es XML o sin Folio ni Error
+                {
+                    MessageBox.Show("" + resultado, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
 
             }
@@ -543,7 +550,7 @@ namespace JalleTo
             }
             catch (Exception ex)
             {
-                throw new Exception("Ocurrio un error al imprimir", ex);
+                MessageBox.Show("Ocurrio un error al imprimir\n" + ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
 
         }

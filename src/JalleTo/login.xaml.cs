@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -56,7 +58,11 @@ namespace JalleTo
             Save_Password.IsChecked = JalleTo.Properties.Settings.Default.Save_Password;
 
             if (Save_Password.IsChecked == true)
-                password.Password = JalleTo.Properties.Settings.Default.Password_MST;
+            {
+                //The password is kept encrypted for this Windows user (DPAPI); one kept in plain text is typed again
+                try { password.Password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(JalleTo.Properties.Settings.Default.Password_MST), null, DataProtectionScope.CurrentUser)); }
+                catch (Exception) { password.Password = ""; }
+            }
             else
                 password.Password = "";
         }
@@ -91,7 +97,7 @@ namespace JalleTo
 
             if (Save_Password.IsChecked==true)
             {
-                JalleTo.Properties.Settings.Default.Password_MST = password.Password;
+                JalleTo.Properties.Settings.Default.Password_MST = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password.Password), null, DataProtectionScope.CurrentUser));
                 JalleTo.Properties.Settings.Default.Save_Password = true;
             }
 

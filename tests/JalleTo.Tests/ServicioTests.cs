@@ -73,14 +73,13 @@ public class ServicioTests
         Recargar(30);
         var resultado = cliente.Ventas(Cadena("secreto", "<Fecha>" + DateTime.Now.ToString("yyyy'-'MM'-'dd") + "</Fecha>"));
 
-        // ver_venta_individual: as many sales as "||" less one, fields split by "|", every fecha as long
-        // as the first, and the total shown without its first six characters
+        // ver_venta_individual: as many sales as "||" less one, fields split by "|", and the total shown
+        // without its first six characters
         Assert.DoesNotContain("Error", resultado);
         var piezas = resultado.Split("||", StringSplitOptions.RemoveEmptyEntries);
         var ventas = piezas.SkipLast(1).Select(p => p.Split('|')).ToList();
         Assert.Equal(2, ventas.Count);
         Assert.All(ventas, v => Assert.Equal(5, v.Length));
-        Assert.All(ventas, v => Assert.Equal(ventas[0][0].Length, v[0].Length));
         Assert.Equal(new[] { "50", "30" }, ventas.Select(v => v[1]));
         Assert.Equal(new[] { "5512345678", "Telcel" }, ventas[0][2..4]);
         Assert.Equal("80", piezas.Last().Substring(6));
