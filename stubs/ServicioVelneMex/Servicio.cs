@@ -1,5 +1,5 @@
 // Stand-in for the top-up SOAP web service (nusoap, SOAP 1.1, RPC/encoded) that JalleTo calls through
-// src/Service_References/ServicioVelneMex/Reference.cs: SaldoRecargaM, RecargaEWSandroid and Ventas, for
+// src/JalleTo/ServicioVelneMex/Reference.cs: SaldoRecargaM, RecargaEWSandroid and Ventas, for
 // the accounts of cuentas.txt (user, password and starting balance, one a line). Balances and sales live
 // in memory while it runs. Start: dotnet run --project stubs/ServicioVelneMex [http://host:port/ws/index.php]
 using System.Globalization;
