@@ -34,14 +34,6 @@ namespace JalleTo
     }
 
     /// <summary>
-    /// Interaction logic for App.xaml
-    /// </summary>
-    public partial class App : Application
-    {
-
-    }
-
-    /// <summary>
     /// Interaction logic for login.xaml
     /// </summary>
     public partial class login : Window
