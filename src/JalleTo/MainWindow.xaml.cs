@@ -159,9 +159,9 @@ namespace JalleTo
                         string[] fecha = new string[numVentas];
                         string[] monto = new string[numVentas];
 
-                        String extra = null;
-                        int extra2 = 0;
-                        int extra4 = 0;
+                        String resto = null;
+                        int inicioFolio = 0;
+                        int finFolio = 0;
                         
 
                         for (int i = 0; i < numVentas; i++)
@@ -172,31 +172,31 @@ namespace JalleTo
                             }
                             else
                             {
-                                int ultimo = 0;
+                                int longitud = 0;
                                 if (i == 0)
                                 {                                    
                                     fecha[i] = resultado.Substring(0, resultado.IndexOf("|"));
-                                    ultimo = resultado.IndexOf("||") - (resultado.IndexOf("|") + 1);//número de caracteres del monto
-                                    monto[i] = resultado.Substring(resultado.IndexOf("|") + 1, ultimo);
-                                    extra2 = resultado.IndexOf("||") + 2;
-                                    extra4 = resultado.IndexOf("||", extra2);
-                                    ultimo = extra4 - extra2;
-                                    Folios_Pago[i] = resultado.Substring(extra2, ultimo);
-                                    extra = resultado.Substring(extra4 + 2);                                    
+                                    longitud = resultado.IndexOf("||") - (resultado.IndexOf("|") + 1);//número de caracteres del monto
+                                    monto[i] = resultado.Substring(resultado.IndexOf("|") + 1, longitud);
+                                    inicioFolio = resultado.IndexOf("||") + 2;
+                                    finFolio = resultado.IndexOf("||", inicioFolio);
+                                    longitud = finFolio - inicioFolio;
+                                    Folios_Pago[i] = resultado.Substring(inicioFolio, longitud);
+                                    resto = resultado.Substring(finFolio + 2);                                    
                                 }
                                 else if (i > 0)
                                 {                                                                      
-                                    fecha[i] = extra.Substring(0, extra.IndexOf("|"));
-                                    ultimo = extra.IndexOf("||") - (extra.IndexOf("|") + 1);//número de caracteres del monto
-                                    monto[i] = extra.Substring(extra.IndexOf("|") + 1, ultimo);
-                                    extra2 = extra.IndexOf("||") + 2;
-                                    extra4 = extra.IndexOf("||", extra2);
-                                    ultimo = extra4 - extra2;
-                                    Folios_Pago[i] = extra.Substring(extra2, ultimo);
+                                    fecha[i] = resto.Substring(0, resto.IndexOf("|"));
+                                    longitud = resto.IndexOf("||") - (resto.IndexOf("|") + 1);//número de caracteres del monto
+                                    monto[i] = resto.Substring(resto.IndexOf("|") + 1, longitud);
+                                    inicioFolio = resto.IndexOf("||") + 2;
+                                    finFolio = resto.IndexOf("||", inicioFolio);
+                                    longitud = finFolio - inicioFolio;
+                                    Folios_Pago[i] = resto.Substring(inicioFolio, longitud);
                                     
                                     if (i < numVentas - 1)
                                     {
-                                        extra = extra.Substring(extra4 + 2);                                        
+                                        resto = resto.Substring(finFolio + 2);                                        
                                     }                                    
                                 }
                             }
@@ -345,14 +345,14 @@ namespace JalleTo
                             string[] monto = new string[numVentas];
                             string[] telefonos = new string[numVentas];
 
-                            String extra = null;
-                            String extra2 = null;
-                            int extra3_1 = 0;
-                            int extra3_2 = 0;
-                            int extra3_3 = 0;
-                            int extra3_4 = 0;
-                            int extra4 = 0;                            
-                            int extra7 = 0;
+                            String resto = null;
+                            String total = null;
+                            int inicioMonto = 0;
+                            int inicioTelefono = 0;
+                            int inicioCompania = 0;
+                            int inicioFolio = 0;
+                            int finFolio = 0;                            
+                            int finTotal = 0;
                             
 
                             for (int i = 0; i < numVentas; i++)
@@ -364,53 +364,53 @@ namespace JalleTo
                                 }
                                 else
                                 {
-                                    int ultimo = 0;
+                                    int longitud = 0;
                                     if (i == 0)
                                     {
-                                        extra3_1 = resultado.IndexOf("|") + 1;
-                                        extra3_2 = resultado.IndexOf("|",extra3_1) + 1;
-                                        extra3_3 = resultado.IndexOf("|",extra3_2) + 1;
-                                        extra3_4 = resultado.IndexOf("|",extra3_3) + 1;
-                                        extra4 = resultado.IndexOf("||");
+                                        inicioMonto = resultado.IndexOf("|") + 1;
+                                        inicioTelefono = resultado.IndexOf("|",inicioMonto) + 1;
+                                        inicioCompania = resultado.IndexOf("|",inicioTelefono) + 1;
+                                        inicioFolio = resultado.IndexOf("|",inicioCompania) + 1;
+                                        finFolio = resultado.IndexOf("||");
                                         fecha[i] = resultado.Substring(0, resultado.IndexOf("|"));
-                                        ultimo = extra3_2 - extra3_1;
-                                        monto[i] = resultado.Substring(extra3_1, ultimo-1);
-                                        telefonos[i]= resultado.Substring(extra3_2, extra3_3-extra3_2-1);
-                                        companias[i]= resultado.Substring(extra3_3, extra3_4 - extra3_3-1);
-                                        Folios_Pago[i] = resultado.Substring(extra3_4, extra4 - extra3_4);
-                                        extra = resultado.Substring(extra4 + 2);
+                                        longitud = inicioTelefono - inicioMonto;
+                                        monto[i] = resultado.Substring(inicioMonto, longitud-1);
+                                        telefonos[i]= resultado.Substring(inicioTelefono, inicioCompania-inicioTelefono-1);
+                                        companias[i]= resultado.Substring(inicioCompania, inicioFolio - inicioCompania-1);
+                                        Folios_Pago[i] = resultado.Substring(inicioFolio, finFolio - inicioFolio);
+                                        resto = resultado.Substring(finFolio + 2);
 
                                         if (i == numVentas - 1)
-                                            extra2 = extra.Substring(0, extra.IndexOf("||")).Substring(6);
+                                            total = resto.Substring(0, resto.IndexOf("||")).Substring(6);
                                     }
                                     else if (i > 0)
                                     {
-                                         extra3_1 = extra.IndexOf("|") + 1;
-                                        extra3_2 = extra.IndexOf("|",extra3_1) + 1;
-                                        extra3_3 = extra.IndexOf("|",extra3_2) + 1;
-                                        extra3_4 = extra.IndexOf("|",extra3_3) + 1;
-                                        extra4 = extra.IndexOf("||");
+                                         inicioMonto = resto.IndexOf("|") + 1;
+                                        inicioTelefono = resto.IndexOf("|",inicioMonto) + 1;
+                                        inicioCompania = resto.IndexOf("|",inicioTelefono) + 1;
+                                        inicioFolio = resto.IndexOf("|",inicioCompania) + 1;
+                                        finFolio = resto.IndexOf("||");
 
-                                        fecha[i] = extra.Substring(0, extra.IndexOf("|"));
-                                        ultimo = extra3_2 - extra3_1;
-                                        monto[i] = extra.Substring(extra3_1, ultimo-1);
-                                        telefonos[i]= extra.Substring(extra3_2, extra3_3-extra3_2-1);
-                                        companias[i]= extra.Substring(extra3_3, extra3_4 - extra3_3-1);
-                                        Folios_Pago[i] = extra.Substring(extra3_4, extra4 - extra3_4);                                       
+                                        fecha[i] = resto.Substring(0, resto.IndexOf("|"));
+                                        longitud = inicioTelefono - inicioMonto;
+                                        monto[i] = resto.Substring(inicioMonto, longitud-1);
+                                        telefonos[i]= resto.Substring(inicioTelefono, inicioCompania-inicioTelefono-1);
+                                        companias[i]= resto.Substring(inicioCompania, inicioFolio - inicioCompania-1);
+                                        Folios_Pago[i] = resto.Substring(inicioFolio, finFolio - inicioFolio);                                       
 
                                         if (i < numVentas - 1)
                                         {
-                                            extra = extra.Substring(extra4 + 2);
+                                            resto = resto.Substring(finFolio + 2);
                                             
                                         }
 
                                         if (i==numVentas-1)
                                         {
-                                            extra7 = 0;
-                                            extra2 = extra.Substring(extra4+2);
-                                            extra7 = extra2.IndexOf("||");
-                                            extra2 = extra2.Substring(0, extra7);
-                                            extra2 = extra2.Substring(6);
+                                            finTotal = 0;
+                                            total = resto.Substring(finFolio+2);
+                                            finTotal = total.IndexOf("||");
+                                            total = total.Substring(0, finTotal);
+                                            total = total.Substring(6);
                                         }
                                     }
                                 }
@@ -436,7 +436,7 @@ namespace JalleTo
                                 Venta1.Text += Res;
                             }
 
-                            Venta1.Text += "\n\n\t" + extra2;
+                            Venta1.Text += "\n\n\t" + total;
                         }
                     }
                 }
@@ -589,7 +589,7 @@ namespace JalleTo
 
     }
 
-    public class Combybox<T>
+    public class Combobox<T>
     {
         public string DisplayMember = "";
         public T ValueMember = default(T);
