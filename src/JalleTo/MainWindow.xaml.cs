@@ -37,7 +37,6 @@ namespace JalleTo
             this.saldo.Text= Checar_Saldo();
 
             DispatcherTimer dt = new DispatcherTimer();
-            dt= new DispatcherTimer();
             dt.Tick +=new EventHandler(itsTime);
             dt.Interval= new TimeSpan(0,1,0);     
             dt.Start();         
@@ -76,7 +75,7 @@ namespace JalleTo
                 string res = client.SaldoRecargaM(cadena);
                 var responseToList = xmlToLista(res);
 
-                resultado = String.Format("{0:#,###0}", responseToList[0].ToString());
+                resultado = String.Format("{0:#,###0}", responseToList[0]);
                 resultado = "Saldo: $" + resultado;
             }
             catch
@@ -89,9 +88,7 @@ namespace JalleTo
         public List<String> xmlToLista(string resultado)
         {
             var xDoc = XDocument.Parse(resultado);
-            List<string> response = new List<string>();
-
-            response = (from element in xDoc.Root.Elements()
+            List<string> response = (from element in xDoc.Root.Elements()
                         select element.Value).ToList();
 
             return response;
@@ -147,7 +144,7 @@ namespace JalleTo
                             {
                                 break;
                             }
-                            else if (resultado.Substring(i, 2).Equals("||"))
+                            else if (resultado.Substring(i, cadenaVentasInd.Length).Equals(cadenaVentasInd))
                             {
                                 numVentas++;
                             }
@@ -209,9 +206,8 @@ namespace JalleTo
                         for (int i = 0; i < numVentas; i++)
                         {
                             contador = i+1;
-                            TextBlock control = new TextBlock();
                             String nombre = "Venta" + contador;
-                            control = (TextBlock)this.FindName(nombre.ToString());
+                            TextBlock control = (TextBlock)this.FindName(nombre);
                             Res = "\t\tVenta #" + contador + "\n\tFecha:" + fecha[i] + "\n\tFolio:" + Folios_Pago[i] + "\n\tMonto:" + monto[i];
                             control.Text = Res;
                         } 
@@ -275,7 +271,7 @@ namespace JalleTo
 
         private void validacionTelefono(object sender, TextCompositionEventArgs e)
         {
-            if (Char.IsControl(e.Text, e.Text.Length - 1) || Char.IsDigit(e.Text, e.Text.Length - 1) || e.Text.ToArray()[e.Text.Length - 1]=='.')
+            if (Char.IsControl(e.Text, e.Text.Length - 1) || Char.IsDigit(e.Text, e.Text.Length - 1) || e.Text[e.Text.Length - 1]=='.')
             {
                
             }
@@ -285,7 +281,7 @@ namespace JalleTo
                
             }
 
-            if (e.Text.ToArray()[e.Text.Length - 1] == '.' && (sender as TextBox).Text.IndexOf('.') > -1)
+            if (e.Text[e.Text.Length - 1] == '.' && (sender as TextBox).Text.IndexOf('.') > -1)
             {
                 e.Handled = true;
             }
@@ -406,7 +402,6 @@ namespace JalleTo
 
                                         if (i==numVentas-1)
                                         {
-                                            finTotal = 0;
                                             total = resto.Substring(finFolio+2);
                                             finTotal = total.IndexOf("||");
                                             total = total.Substring(0, finTotal);
@@ -424,7 +419,6 @@ namespace JalleTo
                             for (int i = 0; i < numVentas; i++)
                             {
                                 contador = i + 1;
-                                TextBlock control = new TextBlock();
                                 if (i == 0)
                                 {
                                     Res = "\t\tVenta #" + contador + "\n\tFecha:" + fecha[i] + "\n\tFolio:" + Folios_Pago[i] + "\n\tMonto:" + monto[i]+"\n\tTeléfono:"+telefonos[i]+"\n\tCompañia:"+companias[i];
@@ -492,7 +486,6 @@ namespace JalleTo
                     String noFolio = folio.GetValue(0).ToString();
                     int number = Convert.ToInt32(noFolio);
                     MessageBox.Show(" \nRecarga realizada con exito \nFolio:" + noFolio + "\n Telefono: " + telefono.Text + "\n Monto: " + cantidad.Text, "Recarga Exitosa", MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                    noFolio = folio.GetValue(0).ToString();
                     if (imprimir.IsChecked == true)
                         PrintTicket(noFolio);
                     clear_Recarga();
@@ -544,9 +537,7 @@ namespace JalleTo
             try
             {
                 p.PrinterSettings.PrinterName = GetDefaultPrinter();
-                {
-                    p.Print();
-                }
+                p.Print();
             }
             catch (Exception ex)
             {

@@ -119,7 +119,7 @@ namespace JalleTo
                     ApplicationServicesPortTypeClient cliente = new ApplicationServicesPortTypeClient();
                     res = cliente.SaldoRecargaM("<Recarga>" + user.username + user.pass + "</Recarga>");
 
-                    List<string> consulta; consulta = xmlToLista(res);
+                    List<string> consulta = xmlToLista(res);
 
                     bool error = consulta.Contains("Error en Login: Verifique usuario y contrasena");
                     if (error == false)
@@ -152,8 +152,7 @@ namespace JalleTo
         {
             XDocument doc = XDocument.Parse(resultado);
 
-            List<string> saldos = new List<string>();
-            saldos = doc.Root.Elements().Select(element => element.Value).ToList();
+            List<string> saldos = doc.Root.Elements().Select(element => element.Value).ToList();
 
             return saldos;
         }
