@@ -496,9 +496,9 @@ namespace JalleTo
                     MessageBox.Show("" + folio.GetValue(0).ToString(), "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
 
-                catch (Exception)//respuesta que no es XML o sin Folio ni Error
+                catch (Exception)//respuesta que no es XML o sin Folio ni Error; ya se mostró arriba
                 {
-                    MessageBox.Show("" + resultado, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show("No se pudo leer la respuesta de la recarga", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
 
             }
